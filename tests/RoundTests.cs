@@ -40,3 +40,36 @@ public class RoundTests : Play
         Assert.True(Controller.runningGame);
     }
 }
+
+public class PlayTests : Play
+{
+    [Fact]
+    public void TheBallRunsTurnsOnAClickAndEnemiesFallAndScore()
+    {
+        Tap();
+        Do("frames 60");
+        var move = Ball.GetComponent<scr_ballMov>();
+        Assert.Contains(Engine.Live(), o => o.tag == "Enemy" || o.tag == "Bonus");
+
+        var dir = move.dir;
+        Do("mouse 0 9.5", "press", "frames 1", "release", "frames 1");
+        Assert.Equal(dir, move.dir);
+        Do("mouse 0 5", "press", "frames 1", "release", "frames 1");
+        Assert.Equal(-dir, move.dir);
+        Assert.Equal(dir == 1 ? Quaternion.Euler(0, 180, 0) : Quaternion.identity, Ball.transform.localRotation);
+
+        var turns = 0;
+        for (int i = 0; i < 200; i++, dir = move.dir)
+        {
+            Do("frames 1");
+            turns += move.dir != dir ? 1 : 0;
+            Assert.InRange(Ball.transform.position.x, -3.1f, 3.1f);
+        }
+        Assert.True(turns > 0);
+        Assert.Equal(0.6f / 60 * Controller.timer + 1.1f, Controller.extraVel, 4);
+        Assert.True(Controller.points > 0);
+        Assert.Equal(Controller.points.ToString(), GameObject.Find("txt_points").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("bold", GameObject.Find("txt_points").GetComponent<UnityEngine.UI.Text>().font.name);
+        Assert.False(Controller.dead);
+    }
+}
