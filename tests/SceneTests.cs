@@ -53,14 +53,14 @@ public class PreferencesTests : Play
         Restart();
         QuietRound();
         DropOnBall(8);
-        Do("click btt_music", "frames 1");
+        Do("click btt_music", "click btt_fx", "frames 1");
         DropOnBall(0);
         Do("frames 1");
 
         Restart();
         Do("frames 1");
         Assert.False(Controller.music);
-        Assert.True(Controller.fx);
+        Assert.False(Controller.fx);
         Assert.Equal(10, Controller.points);
         Assert.Equal(28, Controller.recordPoints);
         Assert.Equal(20, Controller.recordTimeS);
