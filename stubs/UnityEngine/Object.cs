@@ -30,7 +30,7 @@ namespace UnityEngine
         {
             var root = original is Component c ? c.gameObject : (GameObject)(Object)original;
             var map = new Dictionary<Object, Object>();
-            var copy = GameObject.CopyOf(root, map);
+            var copy = GameObject.CopyOf(root, root.name + "(Clone)", map);
             copy.transform.position = position;
             copy.transform.localRotation = rotation;
             foreach (var component in map.Values)
@@ -106,9 +106,9 @@ namespace UnityEngine
 
         public static GameObject FindWithTag(string tag) => Engine.Live().Find(o => o.tag == tag);
 
-        internal static GameObject CopyOf(GameObject original, Dictionary<Object, Object> map)
+        internal static GameObject CopyOf(GameObject original, string name, Dictionary<Object, Object> map)
         {
-            var copy = new GameObject(original.name + "(Clone)", true) { tag = original.tag };
+            var copy = new GameObject(name, true) { tag = original.tag };
             copy.prefab = false;
             map[original] = copy;
             map[original.transform] = copy.transform;
@@ -126,8 +126,7 @@ namespace UnityEngine
             }
             foreach (var child in original.transform.children)
             {
-                var childCopy = CopyOf(child.gameObject, map);
-                childCopy.name = child.gameObject.name;
+                var childCopy = CopyOf(child.gameObject, child.name, map);
                 childCopy.transform.parent = copy.transform;
                 childCopy.transform.localPosition = child.localPosition;
             }
@@ -149,7 +148,7 @@ namespace UnityEngine
                 return new Material { color = material.color };
             if (value is Object o && map.TryGetValue(o, out var mapped))
                 return mapped;
-            if (value is Array array && !(value is string))
+            if (value is Array array)
             {
                 var copy = (Array)array.Clone();
                 for (int i = 0; i < copy.Length; i++)
