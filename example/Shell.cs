@@ -29,7 +29,7 @@ public static class Shell
                 break;
             case "press":
             case "release":
-                Engine.SetButton(0, words[0] == "press");
+                Engine.SetButton(words.Length > 1 ? int.Parse(words[1]) : 0, words[0] == "press");
                 break;
             case "key":
                 Engine.PressKey(Enum.Parse<KeyCode>(words[1]));

@@ -43,4 +43,15 @@ public class CarouselTests : Play
         Assert.Equal(saved, Master.ballOnScreen);
         Assert.Equal(0, X(Master.ballsOrderNames[saved]), 1);
     }
+
+    [Fact]
+    public void AMiddleClickOverABallLogsItsNeighbours()
+    {
+        PlayerPrefs.SetInt("BALLCH", 5);
+        Restart();
+        Do("frames 120", "mouse 0 3.5", "press 2", "frames 1", "release 2", "frames 1");
+
+        Assert.Contains(log, line => line.StartsWith("Before: obj_ballCyan"));
+        Assert.Contains(log, line => line.StartsWith("After: obj_ballLightGreen"));
+    }
 }
