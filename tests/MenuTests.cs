@@ -70,7 +70,7 @@ public class MenuTests : Play
         Assert.False(Bool("pnl_config", "showConfig"));
 
         Assert.False(Bool("btt_config", "RunOrLoad"));
-        Do("mouse 0 3.5", "press", "frames 3", "release", "frames 1");
+        TapNow();
         Assert.True(Bool("btt_config", "RunOrLoad"));
         Assert.True(Bool("btt_config", "SwapShowHide"));
         Do("frames 1");
@@ -88,7 +88,7 @@ public class MenuTests : Play
         Assert.Equal("musicOff", Get<Image>("btt_music").sprite.name);
         Assert.Equal("fxOff", Get<Image>("btt_fx").sprite.name);
         Assert.Same(Master.mutedMusic, AudioMixerSnapshot.current);
-        Do("mouse 0 3.5", "press", "frames 3", "release", "frames 1");
+        TapNow();
         Assert.True(Controller.startingGame);
         Assert.Equal(0, Master.GetComponents<AudioSource>()[1].timesPlayed);
 
@@ -110,7 +110,9 @@ public class MenuTests : Play
         Do("click btt_records", "frames 20");
         Assert.False(Bool("pnl_records", "showRecordsAds"));
 
-        Do("click btt_records", "frames 20", "mouse 0 3.5", "press", "frames 3", "release", "frames 30");
+        Do("click btt_records", "frames 20");
+        TapNow();
+        Do("frames 29");
         Assert.True(Controller.showRecords);
         Assert.False(Bool("pnl_records", "showRecordsAds"));
     }

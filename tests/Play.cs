@@ -49,7 +49,14 @@ public abstract class Play : IDisposable
     protected static GameObject Ball => GameObject.FindWithTag("Ball");
 
     /// <summary>Starts up and taps the centred ball, at x.</summary>
-    protected static void Tap(float x = 0) => Do("frames 120", "mouse " + x + " 3.5", "press", "frames 3", "release", "frames 1");
+    protected static void Tap(float x = 0)
+    {
+        Do("frames 120");
+        TapNow(x);
+    }
+
+    /// <summary>Taps the centred ball at x, with no wait for start-up.</summary>
+    protected static void TapNow(float x = 0) => Do("mouse " + x + " 3.5", "press", "frames 3", "release", "frames 1");
 
     /// <summary>Drags the centred ball to x, y and lets it go.</summary>
     protected static void Drag(float x, float y = 3.5f) => Do("mouse 0 3.5", "press", "frames 2", "mouse " + x / 2 + " " + (3.5f + y) / 2, "frames 2", "mouse " + x + " " + y, "frames 2", "release", "frames 120");

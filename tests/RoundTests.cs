@@ -14,7 +14,7 @@ public class RoundTests : Play
         Do("frames 120");
         Drag(-1.5f);
         Assert.Equal(5, Controller.points);
-        Do("mouse 0.2 3.5", "press", "frames 3", "release", "frames 1");
+        TapNow(0.2f);
 
         Assert.True(Controller.startingGame);
         Assert.Equal(0, Controller.points);

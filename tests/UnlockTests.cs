@@ -18,7 +18,7 @@ public class UnlockTests : Play
 
         Drag(-1.5f);
         Assert.Equal(1, needs.color.a);
-        Do("mouse 0 3.5", "press", "frames 3", "release", "frames 1");
+        TapNow();
         Assert.False(Controller.startingGame);
         Drag(0, 1.2f);
         Assert.False(Controller.startingGame);
