@@ -29,7 +29,10 @@ public static class Shell
                 break;
             case "press":
             case "release":
-                Engine.SetButton(words.Length > 1 ? int.Parse(words[1]) : 0, words[0] == "press");
+                if (words.Length > 1 && char.IsLetter(words[1][0]))
+                    Engine.SetKey(Enum.Parse<KeyCode>(words[1]), words[0] == "press");
+                else
+                    Engine.SetButton(words.Length > 1 ? int.Parse(words[1]) : 0, words[0] == "press");
                 break;
             case "key":
                 Engine.PressKey(Enum.Parse<KeyCode>(words[1]));

@@ -11,7 +11,7 @@ public class scr_bttConfig : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (Input.GetKey(KeyCode.Menu))
+        if (Input.GetKeyDown(KeyCode.Menu))
         {
             objGameController.GetComponent<scr_gameController>().ConfigClick();
         }

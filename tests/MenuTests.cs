@@ -68,6 +68,8 @@ public class MenuTests : Play
         Do("key Menu", "frames 30");
         Assert.False(Controller.showConfig);
         Assert.False(Bool("pnl_config", "showConfig"));
+        Do("press Menu", "frames 4", "release Menu", "frames 1");
+        Assert.True(Controller.showConfig);
 
         Assert.False(Bool("btt_config", "RunOrLoad"));
         TapNow();

@@ -26,8 +26,8 @@ namespace UnityEngine
         public static Vector3 mousePosition => Engine.mousePosition;
         public static bool GetMouseButton(int button) => Engine.buttons[button];
         public static bool GetMouseButtonDown(int button) => Engine.buttonsDown[button];
-        public static bool GetKey(KeyCode key) => Engine.keys.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => Engine.keys.Contains(key);
+        public static bool GetKey(KeyCode key) => Engine.keys.Contains(key) || Engine.keysDown.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => Engine.keysDown.Contains(key);
     }
 
     /// <summary>An orthographic camera looking down z.</summary>
