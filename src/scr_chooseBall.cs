@@ -114,11 +114,11 @@ public class scr_chooseBall : MonoBehaviour {
                 int limitBallreachX0 = 0; //la variable en la función fx0
 
                 //En esta parte de la función hacer la linealización con el primer cuarto de las bolas, en este caso 25% o 4/10.
-                pointsToUnlock = ((limitUnlockPointsTimesX1 - limitUnlockPointsTimesX0) / (limitBallreachX1 - limitBallreachX0)) * (positionInArray - limitBallreachX0) + limitUnlockPointsTimesX0;
+                pointsToUnlock = (limitUnlockPointsTimesX1 - limitUnlockPointsTimesX0) * (positionInArray - limitBallreachX0) / (limitBallreachX1 - limitBallreachX0) + limitUnlockPointsTimesX0;
 
 
                 float limitUnlockBallTimerX0 = 0;
-                float limitUnlockBallTimerX1 = (4 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10;
+                float limitUnlockBallTimerX1 = (4 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10f;
                 float limitBallTimerX1 = ballsOrderArray.Length / 4;
                 float limitBallTimerX0 = 0;
 
@@ -133,11 +133,11 @@ public class scr_chooseBall : MonoBehaviour {
                 int limitBallreachX0 = ballsOrderArray.Length / 4; //la variable en la función fx0
 
                 //En esta parte de la función hacer la linealización con el segundo cuarto de las bolas, de 4/10 a 7/10.
-                pointsToUnlock = ((limitUnlockPointsTimesX1 - limitUnlockPointsTimesX0) / (limitBallreachX1 - limitBallreachX0)) * (positionInArray - limitBallreachX0) + limitUnlockPointsTimesX0;
+                pointsToUnlock = (limitUnlockPointsTimesX1 - limitUnlockPointsTimesX0) * (positionInArray - limitBallreachX0) / (limitBallreachX1 - limitBallreachX0) + limitUnlockPointsTimesX0;
 
 
-                int limitUnlockBallTimeX0 = (4 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10;
-                int limitUnlockBallTimeX1 = (7 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10;
+                float limitUnlockBallTimeX0 = (4 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10f;
+                float limitUnlockBallTimeX1 = (7 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10f;
                 float limitBallTimerX1 = ballsOrderArray.Length / 2;
                 float limitBallTimerX0 = ballsOrderArray.Length / 4;
 
@@ -151,10 +151,10 @@ public class scr_chooseBall : MonoBehaviour {
                 int limitBallreachX0 = ballsOrderArray.Length / 2; //la variable en la función fx0
 
                 //En esta parte de la función hacer la linealización con el tercer cuarto de las bolas, de 7/10 a 9/10.
-                pointsToUnlock = ((limitUnlockPointsTimesX1 - limitUnlockPointsTimesX0) / (limitBallreachX1 - limitBallreachX0)) * (positionInArray - limitBallreachX0) + limitUnlockPointsTimesX0;
+                pointsToUnlock = (limitUnlockPointsTimesX1 - limitUnlockPointsTimesX0) * (positionInArray - limitBallreachX0) / (limitBallreachX1 - limitBallreachX0) + limitUnlockPointsTimesX0;
 
-                int limitUnlockBallTimeX0 = (7 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10; //"x" en la formula fx1 (mínimo de la variable)
-                int limitUnlockBallTimeX1 = (9 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10; //"x" en la formula fx1 (máximo de la variable)
+                float limitUnlockBallTimeX0 = (7 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10f; //"x" en la formula fx1 (mínimo de la variable)
+                float limitUnlockBallTimeX1 = (9 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10f; //"x" en la formula fx1 (máximo de la variable)
                 float limitBallTimerX1 = 3 * ballsOrderArray.Length / 4;
                 float limitBallTimerX0 = ballsOrderArray.Length / 2;
 
@@ -168,10 +168,10 @@ public class scr_chooseBall : MonoBehaviour {
                 int limitBallreachX0 = 3 * ballsOrderArray.Length / 4; //la variable en la función fx0
 
                 //En esta parte de la función hacer la linealización con el último cuarto de las bolas, de 9/10 al total.
-                pointsToUnlock = ((limitUnlockPointsTimesX1 - limitUnlockPointsTimesX0) / (limitBallreachX1 - limitBallreachX0)) * (positionInArray - limitBallreachX0) + limitUnlockPointsTimesX0;
+                pointsToUnlock = (limitUnlockPointsTimesX1 - limitUnlockPointsTimesX0) * (positionInArray - limitBallreachX0) / (limitBallreachX1 - limitBallreachX0) + limitUnlockPointsTimesX0;
 
 
-                int limitUnlockBallTimeX0 = (9 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10;
+                float limitUnlockBallTimeX0 = (9 * objGameController.GetComponent<scr_gameController>().limitUnlockTime) / 10f;
                 int limitUnlockBallTimeX1 = objGameController.GetComponent<scr_gameController>().limitUnlockTime;
                 float limitBallTimerX1 = ballsOrderArray.Length;
                 float limitBallTimerX0 = 3 * ballsOrderArray.Length / 4;

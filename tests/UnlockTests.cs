@@ -39,9 +39,9 @@ public class UnlockTests : Play
     [Theory]
     [InlineData(0, 0, 0)]
     [InlineData(1, 28, 17.142857f)]
-    [InlineData(20, 526, 317.142857f)]
-    [InlineData(40, 868, 522.857143f)]
-    [InlineData(50, 956, 574.285714f)]
+    [InlineData(20, 528, 317.142857f)]
+    [InlineData(40, 871, 522.857143f)]
+    [InlineData(50, 957, 574.285714f)]
     [InlineData(55, 1000, 600)]
     public void ThresholdsRiseAcrossTheFourPiecesOfTheList(int ball, int points, float time)
     {
