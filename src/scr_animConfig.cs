@@ -6,6 +6,7 @@ public class scr_animConfig : MonoBehaviour {
 
     private Animator anim;
     private GameObject objGameController;
+    private bool waiting;
 
     public float waitSecondsShow;
     public float waitSecondsHide;
@@ -21,15 +22,17 @@ public class scr_animConfig : MonoBehaviour {
 	void Update () {
 	    if (objGameController.GetComponent<scr_gameController>().showConfig == true)
         {
-            if (anim.GetBool("showConfig") == false)
+            if (anim.GetBool("showConfig") == false && waiting == false)
             {
+                waiting = true;
                 StartCoroutine(ShowAnim());
             }
         }
         else
         {
-            if (anim.GetBool("showConfig") == true)
+            if (anim.GetBool("showConfig") == true && waiting == false)
             {
+                waiting = true;
                 StartCoroutine(HideAnim());
             }
         }
@@ -39,11 +42,13 @@ public class scr_animConfig : MonoBehaviour {
     {
         yield return new WaitForSeconds(waitSecondsShow);
         anim.SetBool("showConfig", true);
+        waiting = false;
     }
 
     IEnumerator HideAnim()
     {
         yield return new WaitForSeconds(waitSecondsHide);
         anim.SetBool("showConfig", false);
+        waiting = false;
     }
 }

@@ -6,6 +6,7 @@ public class scr_animRecords : MonoBehaviour {
 
     private Animator anim;
     private GameObject objGameController;
+    private bool waiting;
 
     public float waitSecondsShow;
     public float waitSecondsHide;
@@ -30,15 +31,17 @@ public class scr_animRecords : MonoBehaviour {
         {
             if (objGameController.GetComponent<scr_gameController>().showRecords == true)
             {
-                if (anim.GetBool("showRecords") == false && anim.GetBool("showRecordsAds") == false)
+                if (anim.GetBool("showRecords") == false && anim.GetBool("showRecordsAds") == false && waiting == false)
                 {
+                    waiting = true;
                     StartCoroutine(ShowAnim());
                 }
             }
             else
             {
-                if (anim.GetBool("showRecords") == true || anim.GetBool("showRecordsAds") == true)
+                if ((anim.GetBool("showRecords") == true || anim.GetBool("showRecordsAds") == true) && waiting == false)
                 {
+                    waiting = true;
                     StartCoroutine(HideAnim());
                 }
             }
@@ -57,6 +60,7 @@ public class scr_animRecords : MonoBehaviour {
         {
             anim.SetBool("showRecords", true);
         }
+        waiting = false;
     }
 
     IEnumerator HideAnim()
@@ -72,5 +76,6 @@ public class scr_animRecords : MonoBehaviour {
             anim.SetBool("showRecords", false);
         }
 
+        waiting = false;
     }
 }

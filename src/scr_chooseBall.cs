@@ -466,8 +466,14 @@ public class scr_chooseBall : MonoBehaviour {
     void OnMouseOver()
         {
         if (Input.GetMouseButtonDown(2)) {
-            Debug.Log("Before: " + ballBefore + ballBefore.transform.position.x);
-            Debug.Log("After: " + ballAfter + ballAfter.transform.position.x);
+            if (ballBefore != null)
+            {
+                Debug.Log("Before: " + ballBefore + ballBefore.transform.position.x);
+            }
+            if (ballAfter != null)
+            {
+                Debug.Log("After: " + ballAfter + ballAfter.transform.position.x);
+            }
         }
     }
 

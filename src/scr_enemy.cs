@@ -43,7 +43,7 @@ public class scr_enemy : MonoBehaviour {
         }
         else if (propSize >= porbToBeSmaller + probToBeBigger)
         {
-            size = ((propSize - probToBeBigger) / (100.0f - probToBeBigger)) * (maxSize - normalSize) + normalSize;
+            size = ((propSize - porbToBeSmaller - probToBeBigger) / (100.0f - porbToBeSmaller - probToBeBigger)) * (maxSize - normalSize) + normalSize;
         }
 
         //PROBABILITES: VELOCITY
@@ -57,7 +57,7 @@ public class scr_enemy : MonoBehaviour {
         }
         else if (propVel >= probToBeSlower + probToBeFaster)
         {
-            vel = ((propVel - probToBeFaster) / (100.0f - probToBeFaster)) * (maxVel - normalVel) + normalVel;
+            vel = ((propVel - probToBeSlower - probToBeFaster) / (100.0f - probToBeSlower - probToBeFaster)) * (maxVel - normalVel) + normalVel;
         }
 
 

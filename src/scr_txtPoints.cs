@@ -38,7 +38,7 @@ public class scr_txtPoints : MonoBehaviour {
         }
 
 
-        if (objGameController.GetComponent<scr_gameController>().points >= objGameController.GetComponent<scr_gameController>().recordPoints)
+        if (points >= objGameController.GetComponent<scr_gameController>().recordPoints)
         {
             GetComponent<Text>().font = boldFont;
         }
