@@ -224,7 +224,7 @@ public class scr_gameController : MonoBehaviour
                         // Effects are undone only in the default case, so if bonus changes from 3
                         // straight to 1, bonusVel keeps 0.6 alongside this platform factor.
                         bonus1 = 1.65f;
-                        duration =(float)8;
+                        duration = 8f;
                         difference = duration - bonusTimer;
                         bonusTimer += Time.deltaTime;
                         if (bonusTimer >= duration)
@@ -242,7 +242,7 @@ public class scr_gameController : MonoBehaviour
                 case 2:
                     {
                         bonus1 = 0.65f;
-                        duration = (float)7;
+                        duration = 7f;
                         difference = duration - bonusTimer;
                         bonusTimer += Time.deltaTime;
                         if (bonusTimer >= duration)
@@ -261,7 +261,7 @@ public class scr_gameController : MonoBehaviour
                         bonusVel = 0.6f;
                         // With 3.25 s, the blink window covers the last 1.2 s, more than a third
                         // of this bonus.
-                        duration = (float)3.25;
+                        duration = 3.25f;
                         difference = duration - bonusTimer;
                         bonusTimer += Time.deltaTime;
                         if (bonusTimer >= duration)
@@ -278,7 +278,7 @@ public class scr_gameController : MonoBehaviour
                 case 4:
                     {
                         bonusVel = 1.65f;
-                        duration = (float)5;
+                        duration = 5f;
                         difference = duration - bonusTimer;
                         bonusTimer += Time.deltaTime;
                         if (bonusTimer >= duration)
@@ -297,7 +297,7 @@ public class scr_gameController : MonoBehaviour
                         // Written on every active frame, so the 0.17 size holds even if the ball
                         // object changes, until the reset puts back 0.1.
                         ball.GetComponent<scr_ballMov>().ballSize = new Vector3(0.17f,0.17f,0.17f);
-                        duration = (float)6;
+                        duration = 6f;
                         difference = duration - bonusTimer;
                         bonusTimer += Time.deltaTime;
                         if (bonusTimer >= duration)
@@ -314,7 +314,7 @@ public class scr_gameController : MonoBehaviour
                 case 6:
                     {
                         ball.GetComponent<scr_ballMov>().ballSize = new Vector3(0.05f, 0.05f, 0.05f);
-                        duration = (float)7;
+                        duration = 7f;
                         difference = duration - bonusTimer;
                         bonusTimer += Time.deltaTime;
                         if (bonusTimer >= duration)
@@ -332,7 +332,7 @@ public class scr_gameController : MonoBehaviour
                 case 7:
                     {
                         bonusForPoints = 2;
-                        duration = (float)10;
+                        duration = 10f;
                         difference = duration - bonusTimer;
                         bonusTimer += Time.deltaTime;
                         if (bonusTimer >= duration)
@@ -350,7 +350,7 @@ public class scr_gameController : MonoBehaviour
                 case 8:
                     {
                         bonusForPoints = 3;
-                        duration = (float)8;
+                        duration = 8f;
                         difference = duration - bonusTimer;
                         bonusTimer += Time.deltaTime;
                         if (bonusTimer >= duration)
@@ -371,7 +371,7 @@ public class scr_gameController : MonoBehaviour
                         // the 5 s bonus builds about 300 before the default case sets shield back
                         // to 0.
                         ball.GetComponent<scr_ballMov>().shield += 1;
-                        duration = (float)5;
+                        duration = 5f;
                         difference = duration - bonusTimer;
                         bonusTimer += Time.deltaTime;
                         
