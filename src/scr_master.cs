@@ -115,8 +115,6 @@ public class scr_master : MonoBehaviour {
 	[HideInInspector]
 	public string[] ballsOrderNames;
 
-	private int lengthOfArray;
-
 	[HideInInspector]
 	public int lastMovedBall;
 
@@ -216,7 +214,7 @@ public class scr_master : MonoBehaviour {
 						// name.
 						if (GameObject.Find (ballsOrderNames [ballOnScreen + i]) == null) {
 							// New balls ahead are placed at x = -9.
-							GameObject copyBall = (GameObject)Instantiate (ballsOrder [ballOnScreen + i], new Vector3 (-9, 3.5f, 0), Quaternion.identity);
+							GameObject copyBall = Instantiate (ballsOrder [ballOnScreen + i], new Vector3 (-9, 3.5f, 0), Quaternion.identity);
 							// Instantiate names the copy with a "(Clone)" suffix; cutting at the
 							// first "(" restores the prefab name used by Find.
 							int index = copyBall.name.IndexOf ("(");
@@ -230,7 +228,7 @@ public class scr_master : MonoBehaviour {
 				for (int i = 0; i < bufferBalls; i++) {
 					if (ballOnScreen - i >= 0) {
 						if (GameObject.Find (ballsOrderNames [ballOnScreen - i]) == null) {
-							GameObject copyBall = (GameObject)Instantiate (ballsOrder [ballOnScreen - i], new Vector3 (9, 3.5f, 0), Quaternion.identity);
+							GameObject copyBall = Instantiate (ballsOrder [ballOnScreen - i], new Vector3 (9, 3.5f, 0), Quaternion.identity);
 							int index = copyBall.name.IndexOf ("(");
 							copyBall.name = copyBall.name.Substring (0, index);
 						}
@@ -312,7 +310,7 @@ public class scr_master : MonoBehaviour {
 		for (int i = iniBallSpawner; i <= finalBallSpawner; i++) {			
 			// The first ball is always at x = 5, whatever its index, with each later one
 			// distanceBetweenBalls further along.
-			GameObject copyBall = (GameObject)Instantiate (ballsOrder [i], new Vector3 (5 + (distanceBetweenBalls * countBallSp), 3.5f, 0), Quaternion.identity);
+			GameObject copyBall = Instantiate (ballsOrder [i], new Vector3 (5 + (distanceBetweenBalls * countBallSp), 3.5f, 0), Quaternion.identity);
 			int index = copyBall.name.IndexOf ("(");
 			copyBall.name = copyBall.name.Substring (0, index);
 			countBallSp++;
@@ -482,8 +480,7 @@ public class scr_master : MonoBehaviour {
 		}
 
 		//get the names of all the balls and save them in an array
-		lengthOfArray = ballsOrder.Length;
-		ballsOrderNames = new string[lengthOfArray];
+		ballsOrderNames = new string[ballsOrder.Length];
 
 		for (int nameArray = 0; nameArray < ballsOrderNames.Length; nameArray++) {
 			// Reads .name on every entry, so every path above must resolve to a GameObject prefab.
