@@ -62,7 +62,6 @@ public class scr_chooseBall : MonoBehaviour {
     //Apoyar la función de destruir las bolas
     private int lastBallOnScreen;
 
-    [Range(1f, 90f)]
     bool release = true;
 
     //distancia de la posición del mouse con la primer posición del objeto bola
@@ -409,7 +408,7 @@ public class scr_chooseBall : MonoBehaviour {
         if (objGameController.GetComponent<scr_gameController>().startingGame ||
             objGameController.GetComponent<scr_gameController>().runningGame)
         {
-            if ((Mathf.Abs(objMaster.GetComponent<scr_master>().movedBall - gameObject.GetComponent<scr_chooseBall>().positionInArray) == 1))
+            if ((Mathf.Abs(objMaster.GetComponent<scr_master>().movedBall - positionInArray) == 1))
             {
 
                 if (transform.position.x > 0)
@@ -433,7 +432,7 @@ public class scr_chooseBall : MonoBehaviour {
 
                 }
 
-            } else if (objMaster.GetComponent<scr_master>().movedBall != gameObject.GetComponent<scr_chooseBall>().positionInArray)
+            } else if (objMaster.GetComponent<scr_master>().movedBall != positionInArray)
             {
                 Destroy(gameObject);
             }

@@ -179,11 +179,6 @@ namespace UnityEngine
         public SpaceAttribute(float height) { }
     }
 
-    public class RangeAttribute : PropertyAttribute
-    {
-        public RangeAttribute(float min, float max) { }
-    }
-
     public class RequireComponent : Attribute
     {
         public RequireComponent(Type requiredComponent) { }
