@@ -19,9 +19,9 @@ public class scr_startGame : MonoBehaviour {
     //variable para obtener la posición x del mouse (se puede usar en cualquier momento)
     private Vector3 mousePosition;
     //posición del mouse al final
-    private Vector3 mousePositionQ;
+    private Vector3 mousePositionEnd;
     //posición del mouse cuando se pulsa en el botón
-    private Vector3 mousePosIniGameA;
+    private Vector3 mousePosIniGame;
 
     private bool rescaletDone = false;
 
@@ -37,13 +37,13 @@ public class scr_startGame : MonoBehaviour {
     void OnMouseOver()
     {
         //consultar la posición mouse con la función Input.mousePosition y convertido con .WorldPoint a mundo
-        mousePositionQ = Input.mousePosition;
-        mousePositionQ = Camera.main.ScreenToWorldPoint(mousePositionQ);
+        mousePositionEnd = Input.mousePosition;
+        mousePositionEnd = Camera.main.ScreenToWorldPoint(mousePositionEnd);
         //si se presiona el boton izquierdo
         if (Input.GetMouseButtonDown(0))
         {
-            mousePosIniGameA = Input.mousePosition;
-            mousePosIniGameA = Camera.main.ScreenToWorldPoint(mousePosIniGameA);
+            mousePosIniGame = Input.mousePosition;
+            mousePosIniGame = Camera.main.ScreenToWorldPoint(mousePosIniGame);
         }
         if (Input.GetMouseButton(0))
         {
@@ -53,8 +53,8 @@ public class scr_startGame : MonoBehaviour {
             if(timingStartGame <= 1 && timingStartGame > 0)
             {
                 if (Mathf.Abs(transform.position.x) < 0.8f 
-                    && mousePositionQ.x > mousePosIniGameA.x - 0.3f && mousePositionQ.x < mousePosIniGameA.x + 0.3f
-                    && mousePositionQ.y > mousePosIniGameA.y - 0.3f && mousePositionQ.y < mousePosIniGameA.y + 0.3f
+                    && mousePositionEnd.x > mousePosIniGame.x - 0.3f && mousePositionEnd.x < mousePosIniGame.x + 0.3f
+                    && mousePositionEnd.y > mousePosIniGame.y - 0.3f && mousePositionEnd.y < mousePosIniGame.y + 0.3f
                     && !GetComponent<scr_chooseBall>().locked
                     && !objGameController.GetComponent<scr_gameController>().runningGame) {
                     
