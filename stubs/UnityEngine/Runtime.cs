@@ -15,7 +15,6 @@ namespace UnityEngine
     {
         /// <summary>A fixed step: every frame is a sixtieth of a second.</summary>
         public static float deltaTime => 1 / 60f;
-        public static float time => Engine.time;
     }
 
     public enum KeyCode { Escape = 27, Menu = 319 }
