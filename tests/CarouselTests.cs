@@ -1,12 +1,9 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class CarouselTests : Play
 {
     static float X(string name) => GameObject.Find(name).transform.position.x;
-
-    static int[] Balls() => Engine.Live().Where(o => o.tag == "Ball").Select(o => o.GetComponent<scr_chooseBall>().positionInArray).OrderBy(i => i).ToArray();
 
     [Fact]
     public void DraggingABallAsideBringsInTheNextAndDropsTheFarthest()

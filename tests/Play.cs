@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -48,6 +49,16 @@ public abstract class Play : IDisposable
 
     protected static GameObject Ball => GameObject.FindWithTag("Ball");
 
+    /// <summary>The carousel's balls in the scene, by their place in the list.</summary>
+    protected static int[] Balls() => Engine.Live().Where(o => o.tag == "Ball").Select(o => o.GetComponent<scr_chooseBall>().positionInArray).OrderBy(i => i).ToArray();
+
+    /// <summary>The spawner, once the first frame has made it.</summary>
+    protected static scr_spawner Spawner()
+    {
+        Do("frames 1");
+        return Get<scr_spawner>("obj_spawner");
+    }
+
     /// <summary>Starts up and taps the centred ball, at x.</summary>
     protected static void Tap(float x = 0)
     {
@@ -64,8 +75,7 @@ public abstract class Play : IDisposable
     /// <summary>Starts a round with the spawner gone, so that only what a test drops falls.</summary>
     protected static void QuietRound()
     {
-        Do("frames 1");
-        spawner = Get<scr_spawner>("obj_spawner");
+        spawner = Spawner();
         UnityEngine.Object.Destroy(spawner.gameObject);
         Tap();
         Do("frames 120");

@@ -4,12 +4,6 @@ using Xunit;
 
 public class SpawnTests : Play
 {
-    static scr_spawner Spawner()
-    {
-        Do("frames 1");
-        return Get<scr_spawner>("obj_spawner");
-    }
-
     [Fact]
     public void TheSpawnerDropsByTheWeightsOfEachKind()
     {

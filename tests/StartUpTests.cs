@@ -15,8 +15,7 @@ public class StartUpTests : Play
         Assert.Equal(56, master.ballsOrderNames.Length);
         Assert.Equal(new[] { "obj_ballBlack", "obj_ballPurple", "obj_ballPink" }, master.ballsOrderNames.Take(3));
         Assert.Equal("obj_ballquestionMark", master.ballsOrderNames[55]);
-        var balls = Engine.Live().Where(o => o.tag == "Ball").Select(o => o.GetComponent<scr_chooseBall>().positionInArray);
-        Assert.Equal(new[] { 2, 3, 4, 5, 6, 7, 8 }, balls.OrderBy(i => i));
+        Assert.Equal(new[] { 2, 3, 4, 5, 6, 7, 8 }, Balls());
         Assert.True(Mathf.Abs(GameObject.Find("obj_ballGreen").transform.position.x) < 0.025f);
         Assert.False(Controller.loadingGame);
 
